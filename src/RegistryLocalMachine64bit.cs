@@ -24,19 +24,20 @@ namespace CheckVstPath.LocationMethods
             }
             set
             {
-                if (value != null)
+                using (var registryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                 {
-                    // Registry.SetValue creates the key if it is missing, but writes through the
-                    // process's default view.
-                    Registry.SetValue(KeyName, ValueName, value, RegistryValueKind.String);
-                }
-                else
-                {
-                    using (var key = Registry.LocalMachine.OpenSubKey(SkipRegistryPathRoot(KeyName), writable: true))
+                    if (value != null)
                     {
-                        // When the key is missing there is nothing to delete; a missing value
-                        // under an existing key makes DeleteValue throw.
-                        key?.DeleteValue(ValueName);
+                        // CreateSubKey opens the key, or creates it when it is missing.
+                        registryKey.CreateSubKey(SkipRegistryPathRoot(KeyName)).SetValue(ValueName, value, RegistryValueKind.String);
+                    }
+                    else
+                    {
+                        using (var key = registryKey.OpenSubKey(SkipRegistryPathRoot(KeyName), writable: true))
+                        {
+                            // When the key or the value is missing there is nothing to delete.
+                            key?.DeleteValue(ValueName, throwOnMissingValue: false);
+                        }
                     }
                 }
             }
