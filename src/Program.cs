@@ -50,8 +50,8 @@ namespace CheckVstPath
             for (var i = 0; i < locations.Length; i++)
             {
                 var location = locations[i];
-                var value = location.Value == location.ValueWhenEmpty ? "(empty)" : location.Value;
-                Console.WriteLine($"{i + 1}. {location.Name} | {location.Architecture} | {value} | can be changed: {location.CanBeChanged}");
+                var value = location.Value;
+                Console.WriteLine($"{i + 1}. {location.Name} | {location.Architecture} | {(value == location.ValueWhenEmpty ? "(empty)" : value)} | can be changed: {location.CanBeChanged}");
             }
             return 0;
         }
