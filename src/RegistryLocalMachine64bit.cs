@@ -18,7 +18,9 @@ namespace CheckVstPath.LocationMethods
                 var registryKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                 // OpenSubKey returns null when the key is missing, so a missing key or value reads
                 // as null rather than throwing.
-                var value = registryKey.OpenSubKey(SkipRegistryPathRoot(KeyName), false)?.GetValue(ValueName)?.ToString();
+                var key = registryKey.OpenSubKey(SkipRegistryPathRoot(KeyName), false);
+                var value = key?.GetValue(ValueName)?.ToString();
+                key?.Close();
                 registryKey.Close();
                 return value;
             }
@@ -29,7 +31,10 @@ namespace CheckVstPath.LocationMethods
                     if (value != null)
                     {
                         // CreateSubKey opens the key, or creates it when it is missing.
-                        registryKey.CreateSubKey(SkipRegistryPathRoot(KeyName)).SetValue(ValueName, value, RegistryValueKind.String);
+                        using (var key = registryKey.CreateSubKey(SkipRegistryPathRoot(KeyName)))
+                        {
+                            key.SetValue(ValueName, value, RegistryValueKind.String);
+                        }
                     }
                     else
                     {
